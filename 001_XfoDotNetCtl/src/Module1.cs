@@ -1,0 +1,1052 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Runtime.InteropServices;
+using System.Diagnostics;
+using System.Security.Permissions;
+using System.Security;
+using System.Runtime.Versioning;
+using System.Runtime.ConstrainedExecution;
+using Microsoft.VisualC;
+using System.Reflection;
+
+internal partial class Module1
+{
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool IsDllMainReasonSet()
+	{
+		// uint.MaxValue marks the reason as not yet recorded; any other value means one has been
+		// stored.
+		return __native_dllmain_reason != uint.MaxValue;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool IsDllMainReasonAttach()
+	{
+		// 1 and 0 are the Win32 DllMain process-attach and process-detach reasons.
+		return __native_dllmain_reason == 1u;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool IsDllMainReasonDetach()
+	{
+		return __native_dllmain_reason == 0u;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool IsVcclritReasonSet()
+	{
+		return __native_vcclrit_reason != uint.MaxValue;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool IsDllMainDispatchSkipped()
+	{
+		// Dispatch happens only for a recorded attach or detach reason while no vcclrit reason is
+		// recorded; any other reason, such as thread attach, is skipped.
+		return !IsDllMainReasonSet() || IsVcclritReasonSet() || (!IsDllMainReasonAttach() && !IsDllMainReasonDetach());
+	}
+
+	internal unsafe static int KeepAliveCallback(void* cookie)
+	{
+		GC.KeepAlive(int.MaxValue);
+		return 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool NeedsModuleInitialization()
+	{
+		// && binds tighter than ||, so the startup-state test applies only to the afa() branch.
+		return aez() && !va || afa() && !vc && __native_startup_state == __enative_startup_state.__uninitialized;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsModuleInitialized()
+	{
+		return vb;
+	}
+
+	internal static void ResetDllMainState()
+	{
+		us = 0;
+	}
+
+	internal static void ResetExitLock()
+	{
+		ui = 0;
+	}
+
+	internal static void ResetUnloadFlag()
+	{
+		un = false;
+	}
+
+	internal static void ResetProgressState1()
+	{
+		uv = default(Progress.State);
+	}
+
+	internal static void ResetProgressState2()
+	{
+		uq = default(Progress.State);
+	}
+
+	internal static void ResetProgressState3()
+	{
+		uy = default(Progress.State);
+	}
+
+	internal static void ResetProgressState4()
+	{
+		ul = default(Progress.State);
+	}
+
+	internal unsafe static void InitializeDefaultDomain(LanguageSupport* host)
+	{
+		// The message is stored before the step so that a failure reports which load step was
+		// running.
+		SetMessage((f*)host, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		afd();
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static void RegisterUnloadEvents(LanguageSupport* host)
+	{
+		SetMessage((f*)host, "The C++ module failed to load during registration for the unload events.\n");
+		alt(new EventHandler(OnProcessExit));
+	}
+
+	internal static void RunAppExitCallback()
+	{
+		_app_exit_callback();
+	}
+
+	internal unsafe static int OnDomainUnload(void* cookie)
+	{
+		// Exit callbacks run before the flags are cleared. When vl is set, _cexit runs and the
+		// startup state returns to uninitialized, so NeedsModuleInitialization can report true
+		// again on a later load.
+		_exit_callback();
+		va = false;
+		if (vl)
+		{
+			_cexit();
+			__native_startup_state = __enative_startup_state.__uninitialized;
+			vl = false;
+		}
+		vc = false;
+		return 0;
+	}
+
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[PrePrepareMethod]
+	internal static void OnProcessExit(object source, EventArgs arguments)
+	{
+		// Runs at most once until ResetExitLock: only the caller that swaps ui from 0 to 1 goes
+		// on, and nothing happens while us is 0.
+		if (us != 0 && Interlocked.Exchange(ref ui, 1) == 0)
+		{
+			// vd counts loads; afu runs only for the call that drops it to zero, and only after
+			// the exit callbacks.
+			bool lastReference = Interlocked.Decrement(ref vd) == 0;
+			_app_exit_callback();
+			if (lastReference)
+			{
+				afu();
+			}
+		}
+	}
+
+	[DebuggerStepThrough]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	internal unsafe static void OnProcessFinalize(LanguageSupport* host, Exception innerException)
+	{
+		// An exception from cleanup goes to als together with the exception that caused the
+		// unload. The untyped catch covers throws that do not derive from Exception.
+		try
+		{
+			bool lastReference = Interlocked.Decrement(ref vd) == 0;
+			RunAppExitCallback();
+			if (lastReference)
+			{
+				afu();
+			}
+		}
+		catch (Exception ex)
+		{
+			als(innerException, ex);
+		}
+		catch
+		{
+			als(innerException, null);
+		}
+	}
+
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[DebuggerStepThrough]
+	internal unsafe static void DispatchToDllMain(LanguageSupport* host)
+	{
+		bool localInterlockedIncremented = false;
+		RuntimeHelpers.PrepareConstrainedRegions();
+		try
+		{
+			SetMessage((f*)host, "The C++ module failed to load.\n");
+			// The increment sits in the finally of a constrained region so a thread abort cannot
+			// separate it from setting the flag. The flag then tells the handlers whether vd must
+			// be balanced.
+			RuntimeHelpers.PrepareConstrainedRegions();
+			try
+			{
+			}
+			finally
+			{
+				Interlocked.Increment(ref vd);
+				localInterlockedIncremented = true;
+			}
+			afr(host);
+		}
+		catch (Exception ex)
+		{
+			// The count is undone only if this call raised it. The report uses whichever message
+			// was stored last.
+			if (localInterlockedIncremented)
+			{
+				OnProcessFinalize(host, ex);
+			}
+			alq(GetMessage((f*)host), ex);
+		}
+		catch
+		{
+			if (localInterlockedIncremented)
+			{
+				OnProcessFinalize(host, null);
+			}
+			alq(GetMessage((f*)host), (Exception)null);
+		}
+	}
+
+	internal unsafe static LanguageSupport* ConstructLanguageSupport(LanguageSupport* host)
+	{
+		// The holder's first four bytes keep a GCHandle whose target is the current load-step
+		// message; DestroyLanguageSupport frees it.
+		AllocMessageHandle((f*)host);
+		return host;
+	}
+
+	internal unsafe static void DestroyLanguageSupport(LanguageSupport* host)
+	{
+		FreeMessageHandle((f*)host);
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static f* AllocMessageHandle(f* holder)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+		*(int*)holder = intPtr.ToInt32();
+		return holder;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static void FreeMessageHandle(f* holder)
+	{
+		IntPtr intPtr = new IntPtr(*(int*)holder);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		// Zero marks the slot empty. Converting a zero IntPtr back to a GCHandle throws
+		// InvalidOperationException, so a second free throws instead of freeing again.
+		gCHandle.Free();
+		*(int*)holder = 0;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static f* SetMessage(f* holder, string value)
+	{
+		IntPtr intPtr = new IntPtr(*(int*)holder);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Target = value;
+		return holder;
+	}
+
+	internal unsafe static string GetMessage(f* holder)
+	{
+		IntPtr intPtr = new IntPtr(*(int*)holder);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (string)gCHandle.Target;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static ValueType GetLockHandle()
+	{
+		if (vs != null)
+		{
+			// vs holds a GCHandle as a raw pointer; null means no lock object exists, and null is
+			// returned.
+			IntPtr intPtr = new IntPtr(vs);
+			return (ValueType)GCHandle.FromIntPtr(intPtr);
+		}
+		return null;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static void SetLockHandle(object value)
+	{
+		vs = null;
+		agh(value);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	[DebuggerStepThrough]
+	internal unsafe static bool IsValid()
+	{
+		return agi() != null;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static void Acquire()
+	{
+		// The lock object is created on the first acquire and the count restarts from 0. Each
+		// Acquire needs a matching Release, and agj runs when the count returns to 0.
+		if (!IsValid())
+		{
+			object value = new object();
+			vs = null;
+			agh(value);
+			vt = 0;
+		}
+		vt++;
+	}
+
+	[DebuggerStepThrough]
+	internal static void Release()
+	{
+		vt--;
+		if (vt == 0)
+		{
+			agj();
+		}
+	}
+
+	[DebuggerStepThrough]
+	internal static void Enter()
+	{
+		// Enter and Exit expect a lock object to exist. TryEnter and TryExit return false without
+		// locking when it does not.
+		Monitor.Enter(agi());
+	}
+
+	[DebuggerStepThrough]
+	internal static void Exit()
+	{
+		Monitor.Exit(agi());
+	}
+
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool TryEnter()
+	{
+		bool result = false;
+		if (IsValid())
+		{
+			Monitor.Enter(agi());
+			result = true;
+		}
+		return result;
+	}
+
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool TryExit()
+	{
+		bool result = false;
+		if (IsValid())
+		{
+			Monitor.Exit(agi());
+			result = true;
+		}
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	[DebuggerStepThrough]
+	internal static bool AcquireConditionally()
+	{
+		// The count is raised even when no lock object results, so a ReleaseConditionally is still
+		// needed to balance it.
+		Acquire();
+		return IsValid();
+	}
+
+	[DebuggerStepThrough]
+	internal static void ReleaseConditionally()
+	{
+		vt--;
+		if (vt == 0)
+		{
+			agj();
+		}
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static int _initatexit_m()
+	{
+		bool flag = true;
+		int result = 0;
+		// Returns 0 when no lock object is obtained; _initatexit_app_domain returns 1 either way.
+		if (flag == AcquireConditionally())
+		{
+			// 128 bytes give 32 four-byte function-pointer slots, matching the capacity of 32. The
+			// start pointer is stored encoded and must be decoded before use. Begin equal to end
+			// means an empty list.
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			vq = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			vr = vq;
+			vp = 32u;
+			result = 1;
+		}
+		return result;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static int _initatexit_app_domain()
+	{
+		bool flag = true;
+		if (flag == AcquireConditionally())
+		{
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			__onexitend_app_domain = __onexitbegin_app_domain;
+			__exit_list_size_app_domain = 32u;
+		}
+		return 1;
+	}
+
+	[DebuggerStepThrough]
+	internal static System.ModuleHandle MdGetModuleHandle()
+	{
+		return typeof(ThisModule).Module.ModuleHandle;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)
+	{
+		System.ModuleHandle moduleHandle = MdGetModuleHandle();
+		// The value passed in is a metadata token of this module, not a callable address; it is
+		// resolved here to a real entry point.
+		RuntimeMethodHandle methodHandle = moduleHandle.ResolveMethodHandle((int)methodToken);
+		IntPtr functionPointer = methodHandle.GetFunctionPointer();
+		return (delegate*<void*>)functionPointer.ToPointer();
+	}
+
+	internal unsafe static std._Iterator_base* ClearIteratorBase(std._Iterator_base* iterator)
+	{
+		*(int*)iterator = 0;
+		return iterator;
+	}
+
+	internal unsafe static sbyte* GetLogicErrorMessage(std.logic_error* error)
+	{
+		// The message string member lies at byte offset 12 in both logic_error and runtime_error.
+		return anf((std.cw*)((byte*)error + 12));
+	}
+
+	internal unsafe static sbyte* GetRuntimeErrorMessage(std.runtime_error* error)
+	{
+		return anf((std.cw*)((byte*)error + 12));
+	}
+
+	internal static void ScaleFirstValue()
+	{
+		// For example, zj = 2.5 gives zy = 30.
+		zy = zj * 12f;
+	}
+
+	internal static void ComputeHorizontalRatio()
+	{
+		// The division is done in double, so a zero resolution gives infinity rather than an
+		// exception; zs = 96 gives 0.75.
+		xh = (float)(72.0 / (double)zs);
+	}
+
+	internal static void ComputeVerticalRatio()
+	{
+		ya = (float)(72.0 / (double)zi);
+	}
+
+	internal static void ScaleSecondValue()
+	{
+		yj = aai * 12f;
+	}
+
+	internal static void SaveHorizontalResolution()
+	{
+		yx = zs;
+	}
+
+	internal static void SaveVerticalResolution()
+	{
+		wd = zi;
+	}
+
+	internal static void SaveFirstValue()
+	{
+		yp = zj;
+	}
+
+	internal static void SaveFirstScaledValue()
+	{
+		ys = zy;
+	}
+
+	internal static void SaveHorizontalRatio()
+	{
+		yt = xh;
+	}
+
+	internal static void SaveVerticalRatio()
+	{
+		za = ya;
+	}
+
+	internal static void SaveSecondValue()
+	{
+		yw = aai;
+	}
+
+	internal static void SaveSecondScaledValue()
+	{
+		yv = yj;
+	}
+
+	internal unsafe static sbyte* GetCStrText(AHCommonNS.AHCStr* text)
+	{
+		return anf(aie(text, 0));
+	}
+
+	internal static void CheckHResult(int hr)
+	{
+		if (hr < 0)
+		{
+			// Only negative HRESULTs are failures. Positive success codes such as S_FALSE pass
+			// through.
+			_com_issue_error(hr);
+		}
+	}
+
+	[SpecialName]
+	internal unsafe static _bstr_t* CopyBstr(_bstr_t* target, _bstr_t* source)
+	{
+		// Both holders then share one data block. Its reference count sits at offset 8 and is
+		// raised only for a non-null block.
+		int data = *(int*)source;
+		*(int*)target = data;
+		if (data != 0)
+		{
+			InterlockedIncrement(data + 8);
+		}
+		return target;
+	}
+
+	internal unsafe static void AddRefBstr(_bstr_t* target)
+	{
+		uint data = (uint)(*(int*)target);
+		if (data != 0u)
+		{
+			InterlockedIncrement(data + 8u);
+		}
+	}
+
+	internal unsafe static uint AddRefBstrData(_bstr_t.Data_t* data)
+	{
+		_bstr_t.Data_t* reference = (_bstr_t.Data_t*)((byte*)data + 8);
+		InterlockedIncrement((int*)reference);
+		return (uint)(*(int*)reference);
+	}
+
+	[SpecialName]
+	internal unsafe static _variant_t* CopyVariant(_variant_t* target, _variant_t* varSrc)
+	{
+		// VariantCopy clears the destination before copying, so the destination must first hold a
+		// valid empty variant.
+		VariantInit((tagVARIANT*)target);
+		int num = VariantCopy((tagVARIANT*)target, (tagVARIANT*)varSrc);
+		if (num < 0)
+		{
+			_com_issue_error(num);
+		}
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static AHPDFNS.AHPDFColorCIEBased.CIEPointEx* CopyCIEPoint(AHPDFNS.AHPDFColorCIEBased.CIEPointEx* target, AHPDFNS.AHPDFColorCIEBased.CIEPointEx* cp)
+	{
+		// CIEPointEx and CIEGamma are copied as three floats, CIEMatrix as nine (3 × 3), and
+		// CIELabRange as four.
+		for (int i = 0; i < 3; i++)
+		{
+			((float*)target)[i] = ((float*)cp)[i];
+		}
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static AHPDFNS.AHPDFColorCIEBased.CIEGamma* CopyCIEGamma(AHPDFNS.AHPDFColorCIEBased.CIEGamma* target, AHPDFNS.AHPDFColorCIEBased.CIEGamma* cg)
+	{
+		for (int i = 0; i < 3; i++)
+		{
+			((float*)target)[i] = ((float*)cg)[i];
+		}
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static AHPDFNS.AHPDFColorCIEBased.CIEMatrix* CopyCIEMatrix(AHPDFNS.AHPDFColorCIEBased.CIEMatrix* target, AHPDFNS.AHPDFColorCIEBased.CIEMatrix* cm)
+	{
+		for (int i = 0; i < 9; i++)
+		{
+			((float*)target)[i] = ((float*)cm)[i];
+		}
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static AHPDFNS.AHPDFColorCIEBased.CIELabRange* CopyCIELabRange(AHPDFNS.AHPDFColorCIEBased.CIELabRange* target, AHPDFNS.AHPDFColorCIEBased.CIELabRange* cr)
+	{
+		for (int i = 0; i < 4; i++)
+		{
+			((float*)target)[i] = ((float*)cr)[i];
+		}
+		return target;
+	}
+
+	internal unsafe static int GetErrorCount(XfoInterface.XfoIfErrorInformationList* list)
+	{
+		// Offsets 4 and 8 hold the begin and end of an array of 4-byte pointers; a null begin
+		// means empty. Subtraction binds before the shift: begin 0x1000 and end 0x1010 give 16 >>
+		// 2 = 4.
+		uint first = (uint)(*(int*)((byte*)list + 4));
+		int result;
+		if (first == 0u)
+		{
+			result = 0;
+		}
+		else
+		{
+			result = *(int*)((byte*)list + 8) - (int)first >> 2;
+		}
+		return result;
+	}
+
+	internal unsafe static int GetErrorLevelAt(XfoInterface.XfoIfErrorInformationList* list, int index)
+	{
+		XfoInterface.XfoIfErrorInformation* val = ajb(list, index);
+		if (val != null)
+		{
+			// -1 is returned when ajb yields no entry. The level is at offset 0 and the code at
+			// offset 4.
+			return *(int*)val;
+		}
+		return -1;
+	}
+
+	internal unsafe static int GetErrorCodeAt(XfoInterface.XfoIfErrorInformationList* list, int index)
+	{
+		XfoInterface.XfoIfErrorInformation* val = ajb(list, index);
+		if (val != null)
+		{
+			return *(int*)((byte*)val + 4);
+		}
+		return -1;
+	}
+
+	internal unsafe static void ReleaseIfObject(XfoInterface.XfoDotNetIfObject* pObj)
+	{
+		anp((XfoInterface.XfoIfObject*)pObj);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool IsFirstStreamFlagSet(XfoDotNetCtl.XFDotNetStreamController* controller)
+	{
+		// Two one-byte flags sit at offsets 12 and 13 of the controller; any nonzero byte counts
+		// as set.
+		return *((byte*)controller + 12) != 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool IsSecondStreamFlagSet(XfoDotNetCtl.XFDotNetStreamController* controller)
+	{
+		return *((byte*)controller + 13) != 0;
+	}
+
+	internal unsafe static int OnFormatPageCallback(void* pObj, int pageNo)
+	{
+		// Offset 1004 of the native object holds a GCHandle to the managed XfoObj as a 32-bit int.
+		// The handle must stay allocated while callbacks can arrive.
+		IntPtr intPtr = new IntPtr(*(int*)((byte*)pObj + 1004));
+		GCHandle gCHandle = GCHandle.FromIntPtr(intPtr);
+		return ((XfoDotNetCtl.XfoObj)gCHandle.Target).raise_OnFormatPage(pageNo);
+	}
+
+	internal unsafe static int OnRenderPageCallback(void* pObj, int pageNo, sbyte* pageEmf, uint pageEmfSize, float pageWidth, float pageHeight)
+	{
+		XfoInterface.XfoDotNetIfObject* ptr = (XfoInterface.XfoDotNetIfObject*)pObj;
+		MemoryStream memoryStream = new MemoryStream();
+		// With no page data or a size of 0 the handler receives an empty stream. A size above
+		// int.MaxValue turns negative in the cast, and the array allocation throws.
+		if (pageEmf != null && pageEmfSize != 0)
+		{
+			byte[] array = new byte[(int)pageEmfSize];
+			Marshal.Copy((IntPtr)pageEmf, array, 0, (int)pageEmfSize);
+			try
+			{
+				memoryStream.Write(array, 0, (int)pageEmfSize);
+			}
+			catch (Exception)
+			{
+			}
+			// The stream is rewound so handlers read the page from the start.
+			memoryStream.Seek(0L, SeekOrigin.Begin);
+		}
+		IntPtr intPtr = new IntPtr(*(int*)((byte*)ptr + 1004));
+		GCHandle gCHandle = GCHandle.FromIntPtr(intPtr);
+		// The stream is handed to the handler and is not disposed here.
+		return ((XfoDotNetCtl.XfoObj)gCHandle.Target).raise_OnRenderPage(pageNo, memoryStream, pageWidth, pageHeight);
+	}
+
+	[SpecialName]
+	internal unsafe static AHCommonNS.ey* CopyTextNodePtr(AHCommonNS.ey* target, AHCommonNS.ey* sp)
+	{
+		// The copy shares the pointer, and amd is called only when it is non-null. The other
+		// Copy*Ptr methods follow the same rule.
+		int num = *(int*)sp;
+		*(int*)target = num;
+		if (num != 0)
+		{
+			amd(num);
+		}
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static AHCommonNS.ie* CopyPdfBufferPtr(AHCommonNS.ie* target, AHCommonNS.ie* sp)
+	{
+		int num = *(int*)sp;
+		*(int*)target = num;
+		if (num != 0)
+		{
+			amd(num);
+		}
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static AHCommonNS.ik* CopyPdfColorPtr(AHCommonNS.ik* target, AHCommonNS.ik* sp)
+	{
+		int num = *(int*)sp;
+		*(int*)target = num;
+		if (num != 0)
+		{
+			amd(num);
+		}
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static AHCommonNS.im* CopyPdfObjectPtr(AHCommonNS.im* target, AHCommonNS.im* sp)
+	{
+		int num = *(int*)sp;
+		*(int*)target = num;
+		if (num != 0)
+		{
+			amd(num);
+		}
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static AHCommonNS.ir* CopyPdfPtr(AHCommonNS.ir* target, AHCommonNS.ir* sp)
+	{
+		int num = *(int*)sp;
+		*(int*)target = num;
+		if (num != 0)
+		{
+			amd(num);
+		}
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static AHCommonNS.iu* CopyRcObjectPtr(AHCommonNS.iu* target, AHCommonNS.iu* sp)
+	{
+		int num = *(int*)sp;
+		*(int*)target = num;
+		if (num != 0)
+		{
+			amd(num);
+		}
+		return target;
+	}
+
+	internal unsafe static uint GetVectorSize(std.jt* vector)
+	{
+		uint first = (uint)(*(int*)((byte*)vector + 4));
+		int result;
+		if (first == 0u)
+		{
+			result = 0;
+		}
+		else
+		{
+			result = *(int*)((byte*)vector + 8) - (int)first >> 2;
+		}
+		return (uint)result;
+	}
+
+	internal unsafe static XfoInterface.XfoIfErrorInformation** GetVectorElement(std.jt* vector, uint position)
+	{
+		uint first = (uint)(*(int*)((byte*)vector + 4));
+		// A null begin or a position at or beyond the count triggers _invalid_parameter_noinfo.
+		// The element address is begin + position × 4, so position 3 is 12 bytes past begin.
+		if (first == 0u || position >= (uint)(*(int*)((byte*)vector + 8) - (int)first >> 2))
+		{
+			_invalid_parameter_noinfo();
+		}
+		return (XfoInterface.XfoIfErrorInformation**)((int)(position * 4u) + *(int*)((byte*)vector + 4));
+	}
+
+	internal unsafe static jv* AllocStreamHandle(jv* holder, Stream stream)
+	{
+		// The GCHandle keeps the stream alive until FreeStreamHandle runs.
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(stream);
+		*(int*)holder = intPtr.ToInt32();
+		return holder;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static void FreeStreamHandle(jv* holder)
+	{
+		IntPtr intPtr = new IntPtr(*(int*)holder);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Free();
+		*(int*)holder = 0;
+	}
+
+	internal unsafe static Stream GetStream(jv* holder)
+	{
+		IntPtr intPtr = new IntPtr(*(int*)holder);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Stream)gCHandle.Target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.km* CopyCheckedIterator1(std.km* target, std.km* source)
+	{
+		*(int*)target = 0;
+		*((int*)target + 1) = *((int*)source + 1);
+		*((int*)target + 2) = *((int*)source + 2);
+		// The container pointer stays zero until the source has been checked and is assigned last.
+		// A zero source container triggers _invalid_parameter_noinfo.
+		if (*(int*)source == 0)
+		{
+			_invalid_parameter_noinfo();
+		}
+		*(int*)target = *(int*)source;
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.kz* CopyCheckedIterator2(std.kz* target, std.kz* source)
+	{
+		*(int*)target = 0;
+		*((int*)target + 1) = *((int*)source + 1);
+		*((int*)target + 2) = *((int*)source + 2);
+		if (*(int*)source == 0)
+		{
+			_invalid_parameter_noinfo();
+		}
+		*(int*)target = *(int*)source;
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.ka* CopyAllocator1(std.ka* target, std.ka* source)
+	{
+		return target;
+	}
+
+	internal unsafe static void AddRefTextNode(AHCommonNS.ey* holder)
+	{
+		amd(*(int*)holder);
+	}
+
+	internal unsafe static AHCommonNS.AHTextNode* GetTextNode(AHCommonNS.ey* holder)
+	{
+		return (AHCommonNS.AHTextNode*)(*(int*)holder);
+	}
+
+	[SpecialName]
+	internal unsafe static std.kg* CopyAllocator2(std.kg* target, std.kg* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.ki* CopyAllocator3(std.ki* target, std.ki* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.kk* CopyAllocator4(std.kk* target, std.kk* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.ln* CopyCheckedIterator3(std.ln* target, std.ln* source)
+	{
+		*(int*)target = 0;
+		*((int*)target + 1) = *((int*)source + 1);
+		*((int*)target + 2) = *((int*)source + 2);
+		if (*(int*)source == 0)
+		{
+			_invalid_parameter_noinfo();
+		}
+		*(int*)target = *(int*)source;
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.kn* CopyAllocator5(std.kn* target, std.kn* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.kp* CopyAllocator6(std.kp* target, std.kp* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.kr* CopyAllocator7(std.kr* target, std.kr* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.kt* CopyAllocator8(std.kt* target, std.kt* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.kv* CopyAllocator9(std.kv* target, std.kv* source)
+	{
+		return target;
+	}
+
+	internal unsafe static void AddRefPdfBuffer(AHCommonNS.ie* holder)
+	{
+		amd(*(int*)holder);
+	}
+
+	internal unsafe static AHPDFNS.AHPDFBuffer* GetPdfBuffer(AHCommonNS.ie* holder)
+	{
+		return (AHPDFNS.AHPDFBuffer*)(*(int*)holder);
+	}
+
+	internal unsafe static void AddRefPdfColor(AHCommonNS.ik* holder)
+	{
+		amd(*(int*)holder);
+	}
+
+	internal unsafe static AHPDFNS.AHPDFColor* GetPdfColor(AHCommonNS.ik* holder)
+	{
+		return (AHPDFNS.AHPDFColor*)(*(int*)holder);
+	}
+
+	internal unsafe static void AddRefPdfObject(AHCommonNS.im* holder)
+	{
+		amd(*(int*)holder);
+	}
+
+	internal unsafe static AHPDFNS.AHPDFObject* GetPdfObject(AHCommonNS.im* holder)
+	{
+		return (AHPDFNS.AHPDFObject*)(*(int*)holder);
+	}
+
+	internal unsafe static void AddRefPdf(AHCommonNS.ir* holder)
+	{
+		amd(*(int*)holder);
+	}
+
+	internal unsafe static AHPDFNS.AHPDF* GetPdf(AHCommonNS.ir* holder)
+	{
+		return (AHPDFNS.AHPDF*)(*(int*)holder);
+	}
+
+	internal unsafe static void AddRefRcObject(AHCommonNS.iu* holder)
+	{
+		amd(*(int*)holder);
+	}
+
+	internal unsafe static AHCommonNS.AHRCObject* GetRcObject(AHCommonNS.iu* holder)
+	{
+		return (AHCommonNS.AHRCObject*)(*(int*)holder);
+	}
+
+	[SpecialName]
+	internal unsafe static std.kx* CopyAllocator10(std.kx* target, std.kx* source)
+	{
+		return target;
+	}
+
+	internal unsafe static std.nl* InitializeNullHolder(std.nl* holder)
+	{
+		*(int*)holder = 0;
+		return holder;
+	}
+
+	[SpecialName]
+	internal unsafe static std.nj* CopyAllocator11(std.nj* target, std.nj* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.lo* CopyAllocator12(std.lo* target, std.lo* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.lz* CopyAllocator13(std.lz* target, std.lz* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.mf* CopyAllocator14(std.mf* target, std.mf* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.ml* CopyAllocator15(std.ml* target, std.ml* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.ms* CopyAllocator16(std.ms* target, std.ms* source)
+	{
+		return target;
+	}
+
+	[SpecialName]
+	internal unsafe static std.my* CopyAllocator17(std.my* target, std.my* source)
+	{
+		return target;
+	}
+}
