@@ -1049,4 +1049,16 @@ internal partial class Module1
 	{
 		return target;
 	}
+
+	// Module state that the methods above read and write.
+	internal static float zj, zy, xh, ya, aai, yj, yp, ys, yt, za, yw, yv;
+	internal static int zs, zi, yx, wd;
+	internal static int us, ui;
+	internal static bool un;
+	internal static Progress.State uv, uq, uy, ul;
+	internal static bool va, vb, vc, vl;
+	internal static int vd, vt;
+	internal unsafe static void* vs;
+	internal static uint vp;
+	internal unsafe static delegate*<void>* vq, vr;
 }

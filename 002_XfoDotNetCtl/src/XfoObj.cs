@@ -11,6 +11,31 @@ using XfoEngine;
 
 	public partial class XfoObj: IDisposable
 	{
+		public XfoObj()
+		{
+			unsafe
+			{
+				m_pIfObj = Module1.createIfObject();
+				// The page callbacks find this object through the GCHandle at offset 1004.
+				*(int*)((byte*)m_pIfObj + 1004) = GCHandle.ToIntPtr(GCHandle.Alloc(this, GCHandleType.Weak)).ToInt32();
+				Module1.setOnFormatPage(m_pIfObj, &Module1.OnFormatPageCallback);
+				Module1.setOnRenderPage(m_pIfObj, &Module1.OnRenderPageCallback);
+			}
+		}
+
+		private void releaseObject()
+		{
+			unsafe
+			{
+				if (m_pIfObj != null)
+				{
+					GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)m_pIfObj + 1004))).Free();
+					Module1.ReleaseIfObject(m_pIfObj);
+					m_pIfObj = null;
+				}
+			}
+		}
+
 		private void destroyObject()
 		{
 			releaseObject();
@@ -1575,6 +1600,69 @@ using XfoEngine;
 			}
 		}
 		
+		public void Render(Stream inStream, Stream outStream, string outDevice)
+		{
+			MemoryStream foStream = newMemoryStream();
+			copyStream(foStream, inStream);
+			foStream.Position = 0;
+			XmlDocument xmlDom = new XmlDocument();
+			try
+			{
+				xmlDom.Load(foStream);
+			}
+			catch (XmlException)
+			{
+				// The engine reads the input itself and reports why it is not well-formed.
+				xmlDom = null;
+			}
+			if (!isNull(xmlDom) && !parseXmlisFo(xmlDom))
+			{
+				XslCompiledTransform xslt = null;
+				if (!isNull(m_xmlDomStylesheet))
+				{
+					xslt = new XslCompiledTransform();
+					xslt.Load(m_xmlDomStylesheet);
+				}
+				foStream = newMemoryStream();
+				xslTransform(xmlDom, xslt, foStream);
+			}
+			foStream.Position = 0;
+			unsafe
+			{
+				XFDotNetStreamController controller = new XFDotNetStreamController();
+				Module1.AllocStreamHandle(&controller.m_inStream, foStream);
+				Module1.AllocStreamHandle(&controller.m_outStream, outStream);
+				controller.m_inStreamSet = 1;
+				controller.m_outStreamSet = 1;
+				bool result;
+				try
+				{
+					result = Module1.render(m_pIfObj, &controller, outDevice);
+				}
+				finally
+				{
+					Module1.FreeStreamHandle(&controller.m_inStream);
+					Module1.FreeStreamHandle(&controller.m_outStream);
+				}
+				if (!result)
+				{
+					throwDotNetException(ErrorLevel, ErrorCode, ptrToString(Module1.getErrorMessage(m_pIfObj)));
+				}
+			}
+			foStream.Close();
+		}
+
+		public void Render(Stream xmlStream, Stream xslStream, Stream outStream, string outDevice)
+		{
+			XslCompiledTransform xslt = new XslCompiledTransform();
+			xslt.Load(new XmlTextReader(xslStream));
+			MemoryStream foStream = newMemoryStream();
+			xslTransform(new XPathDocument(xmlStream), xslt, foStream);
+			foStream.Position = 0;
+			Render(foStream, outStream, outDevice);
+			foStream.Close();
+		}
+
 		public void Render(XmlDocument inDocument, Stream outStream, string outDevice)
 		{
 			MemoryStream inStream = new MemoryStream();
@@ -1708,6 +1796,30 @@ using XfoEngine;
 			{
 				Module1.clearXSLTParam(m_pIfObj);
 			}
+		}
+
+		private void xslTransform(XPathDocument xmlDoc, XslCompiledTransform xslt, Stream foStream)
+		{
+			xslt.Transform(xmlDoc, null, foStream);
+		}
+
+		// The stylesheet named by the document's first xml-stylesheet processing instruction.
+		private void searchEmbededStylesheet(XmlDocument xmlDom, Stream foStream)
+		{
+			foreach (XmlNode node in xmlDom.ChildNodes)
+			{
+				if (node.NodeType == XmlNodeType.ProcessingInstruction && node.Name == "xml-stylesheet")
+				{
+					XmlDocument pseudoAttributes = new XmlDocument();
+					pseudoAttributes.LoadXml("<xml-stylesheet " + node.Value + "/>");
+					string href = pseudoAttributes.DocumentElement.GetAttribute("href");
+					XslCompiledTransform xslt = new XslCompiledTransform();
+					xslt.Load(isNullOrEmpty(xmlDom.BaseURI) ? href : new Uri(new Uri(xmlDom.BaseURI), href).AbsoluteUri);
+					xslTransform(xmlDom, xslt, foStream);
+					return;
+				}
+			}
+			issueError(XfoDotNetCtlErrorCode.ERR_DOTNETCTRL_NOXSL);
 		}
 
 		private void xslTransform(XmlDocument xmlDom, XslCompiledTransform xslt, Stream foStream)

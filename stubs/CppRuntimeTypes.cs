@@ -1,0 +1,276 @@
+// Stand-in for the C++ runtime's and the native helper library's types that Module1's signatures
+// name. Their layouts follow the offsets that Module1 reads; the others hold nothing.
+using System.Runtime.InteropServices;
+
+// Its first four bytes keep the GCHandle of the current load-step message.
+internal struct LanguageSupport
+{
+	internal f m_message;
+}
+
+internal struct f
+{
+	internal int m_handle;
+}
+
+internal class ThisModule
+{
+}
+
+internal class Progress
+{
+	internal enum State
+	{
+	}
+}
+
+internal struct _bstr_t
+{
+	internal int m_data;
+
+	// The reference count sits at offset 8.
+	[StructLayout(LayoutKind.Explicit, Size = 12)]
+	internal struct Data_t
+	{
+		[FieldOffset(8)]
+		internal int m_refCount;
+	}
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct tagVARIANT
+{
+	internal ushort vt;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct _variant_t
+{
+	internal tagVARIANT m_variant;
+}
+
+namespace std
+{
+	internal unsafe struct cw
+	{
+		internal sbyte* m_text;
+	}
+
+	internal struct _Iterator_base
+	{
+		internal int m_proxy;
+	}
+
+	// The message string lies at offset 12.
+	[StructLayout(LayoutKind.Explicit)]
+	internal struct logic_error
+	{
+		[FieldOffset(12)]
+		internal cw m_message;
+	}
+
+	// The message string lies at offset 12.
+	[StructLayout(LayoutKind.Explicit)]
+	internal struct runtime_error
+	{
+		[FieldOffset(12)]
+		internal cw m_message;
+	}
+
+	// A vector: offsets 4 and 8 hold the begin and end of its array of 4-byte elements.
+	[StructLayout(LayoutKind.Explicit, Size = 12)]
+	internal struct jt
+	{
+		[FieldOffset(4)]
+		internal int m_begin;
+		[FieldOffset(8)]
+		internal int m_end;
+	}
+
+	// Checked iterators: the container, then two words of position.
+
+	internal struct km
+	{
+		internal int m_container;
+		internal int m_first;
+		internal int m_second;
+	}
+
+	internal struct kz
+	{
+		internal int m_container;
+		internal int m_first;
+		internal int m_second;
+	}
+
+	internal struct ln
+	{
+		internal int m_container;
+		internal int m_first;
+		internal int m_second;
+	}
+
+	internal struct nl
+	{
+		internal int m_pointer;
+	}
+
+	internal struct ka
+	{
+	}
+
+	internal struct kg
+	{
+	}
+
+	internal struct ki
+	{
+	}
+
+	internal struct kk
+	{
+	}
+
+	internal struct kn
+	{
+	}
+
+	internal struct kp
+	{
+	}
+
+	internal struct kr
+	{
+	}
+
+	internal struct kt
+	{
+	}
+
+	internal struct kv
+	{
+	}
+
+	internal struct kx
+	{
+	}
+
+	internal struct nj
+	{
+	}
+
+	internal struct lo
+	{
+	}
+
+	internal struct lz
+	{
+	}
+
+	internal struct mf
+	{
+	}
+
+	internal struct ml
+	{
+	}
+
+	internal struct ms
+	{
+	}
+
+	internal struct my
+	{
+	}
+}
+
+namespace AHCommonNS
+{
+	internal struct AHCStr
+	{
+		internal std.cw m_text;
+	}
+
+	internal struct AHRCObject
+	{
+		internal int m_refCount;
+	}
+
+	internal struct AHTextNode
+	{
+	}
+
+	// Shared pointers: each keeps the address of its object.
+
+	internal struct ey
+	{
+		internal int m_pointer;
+	}
+
+	internal struct ie
+	{
+		internal int m_pointer;
+	}
+
+	internal struct ik
+	{
+		internal int m_pointer;
+	}
+
+	internal struct im
+	{
+		internal int m_pointer;
+	}
+
+	internal struct ir
+	{
+		internal int m_pointer;
+	}
+
+	internal struct iu
+	{
+		internal int m_pointer;
+	}
+}
+
+namespace AHPDFNS
+{
+	internal struct AHPDFColorCIEBased
+	{
+		internal unsafe struct CIEPointEx
+		{
+			internal fixed float m_values[3];
+		}
+
+		internal unsafe struct CIEGamma
+		{
+			internal fixed float m_values[3];
+		}
+
+		internal unsafe struct CIEMatrix
+		{
+			internal fixed float m_values[9];
+		}
+
+		internal unsafe struct CIELabRange
+		{
+			internal fixed float m_values[4];
+		}
+	}
+
+	internal struct AHPDFBuffer
+	{
+	}
+
+	internal struct AHPDFColor
+	{
+	}
+
+	internal struct AHPDFObject
+	{
+	}
+
+	internal struct AHPDF
+	{
+	}
+}
