@@ -1644,6 +1644,8 @@ using XfoEngine;
 					Module1.FreeStreamHandle(&controller.m_inStream);
 					Module1.FreeStreamHandle(&controller.m_outStream);
 				}
+				// The page callbacks reach this object through a weak handle while the engine runs.
+				GC.KeepAlive(this);
 				if (!result)
 				{
 					throwDotNetException(ErrorLevel, ErrorCode, ptrToString(Module1.getErrorMessage(m_pIfObj)));
