@@ -107,14 +107,14 @@ internal partial class Module1
 	{
 		// The message is stored before the step so that a failure reports which load step was
 		// running.
-		SetMessage((f*)host, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetMessage((MessageHolder*)host, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		afd();
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static void RegisterUnloadEvents(LanguageSupport* host)
 	{
-		SetMessage((f*)host, "The C++ module failed to load during registration for the unload events.\n");
+		SetMessage((MessageHolder*)host, "The C++ module failed to load during registration for the unload events.\n");
 		alt(new EventHandler(OnProcessExit));
 	}
 
@@ -192,7 +192,7 @@ internal partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			SetMessage((f*)host, "The C++ module failed to load.\n");
+			SetMessage((MessageHolder*)host, "The C++ module failed to load.\n");
 			// The increment sits in the finally of a constrained region so a thread abort cannot
 			// separate it from setting the flag. The flag then tells the handlers whether vd must
 			// be balanced.
@@ -215,7 +215,7 @@ internal partial class Module1
 			{
 				OnProcessFinalize(host, ex);
 			}
-			alq(GetMessage((f*)host), ex);
+			alq(GetMessage((MessageHolder*)host), ex);
 		}
 		catch
 		{
@@ -223,7 +223,7 @@ internal partial class Module1
 			{
 				OnProcessFinalize(host, null);
 			}
-			alq(GetMessage((f*)host), (Exception)null);
+			alq(GetMessage((MessageHolder*)host), (Exception)null);
 		}
 	}
 
@@ -231,17 +231,17 @@ internal partial class Module1
 	{
 		// The holder's first four bytes keep a GCHandle whose target is the current load-step
 		// message; DestroyLanguageSupport frees it.
-		AllocMessageHandle((f*)host);
+		AllocMessageHandle((MessageHolder*)host);
 		return host;
 	}
 
 	internal unsafe static void DestroyLanguageSupport(LanguageSupport* host)
 	{
-		FreeMessageHandle((f*)host);
+		FreeMessageHandle((MessageHolder*)host);
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static f* AllocMessageHandle(f* holder)
+	internal unsafe static MessageHolder* AllocMessageHandle(MessageHolder* holder)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(int*)holder = intPtr.ToInt32();
@@ -249,7 +249,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeMessageHandle(f* holder)
+	internal unsafe static void FreeMessageHandle(MessageHolder* holder)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)holder);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -260,7 +260,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static f* SetMessage(f* holder, string value)
+	internal unsafe static MessageHolder* SetMessage(MessageHolder* holder, string value)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)holder);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -268,7 +268,7 @@ internal partial class Module1
 		return holder;
 	}
 
-	internal unsafe static string GetMessage(f* holder)
+	internal unsafe static string GetMessage(MessageHolder* holder)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)holder);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -447,12 +447,12 @@ internal partial class Module1
 	internal unsafe static sbyte* GetLogicErrorMessage(std.logic_error* error)
 	{
 		// The message string member lies at byte offset 12 in both logic_error and runtime_error.
-		return anf((std.cw*)((byte*)error + 12));
+		return anf((std.basic_string*)((byte*)error + 12));
 	}
 
 	internal unsafe static sbyte* GetRuntimeErrorMessage(std.runtime_error* error)
 	{
-		return anf((std.cw*)((byte*)error + 12));
+		return anf((std.basic_string*)((byte*)error + 12));
 	}
 
 	internal static void ScaleFirstValue()
@@ -714,7 +714,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static AHCommonNS.ey* CopyTextNodePtr(AHCommonNS.ey* target, AHCommonNS.ey* sp)
+	internal unsafe static AHCommonNS.AHTextNodePtr* CopyTextNodePtr(AHCommonNS.AHTextNodePtr* target, AHCommonNS.AHTextNodePtr* sp)
 	{
 		// The copy shares the pointer, and amd is called only when it is non-null. The other
 		// Copy*Ptr methods follow the same rule.
@@ -728,7 +728,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static AHCommonNS.ie* CopyPdfBufferPtr(AHCommonNS.ie* target, AHCommonNS.ie* sp)
+	internal unsafe static AHCommonNS.AHPDFBufferPtr* CopyPdfBufferPtr(AHCommonNS.AHPDFBufferPtr* target, AHCommonNS.AHPDFBufferPtr* sp)
 	{
 		int num = *(int*)sp;
 		*(int*)target = num;
@@ -740,7 +740,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static AHCommonNS.ik* CopyPdfColorPtr(AHCommonNS.ik* target, AHCommonNS.ik* sp)
+	internal unsafe static AHCommonNS.AHPDFColorPtr* CopyPdfColorPtr(AHCommonNS.AHPDFColorPtr* target, AHCommonNS.AHPDFColorPtr* sp)
 	{
 		int num = *(int*)sp;
 		*(int*)target = num;
@@ -752,7 +752,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static AHCommonNS.im* CopyPdfObjectPtr(AHCommonNS.im* target, AHCommonNS.im* sp)
+	internal unsafe static AHCommonNS.AHPDFObjectPtr* CopyPdfObjectPtr(AHCommonNS.AHPDFObjectPtr* target, AHCommonNS.AHPDFObjectPtr* sp)
 	{
 		int num = *(int*)sp;
 		*(int*)target = num;
@@ -764,7 +764,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static AHCommonNS.ir* CopyPdfPtr(AHCommonNS.ir* target, AHCommonNS.ir* sp)
+	internal unsafe static AHCommonNS.AHPDFPtr* CopyPdfPtr(AHCommonNS.AHPDFPtr* target, AHCommonNS.AHPDFPtr* sp)
 	{
 		int num = *(int*)sp;
 		*(int*)target = num;
@@ -776,7 +776,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static AHCommonNS.iu* CopyRcObjectPtr(AHCommonNS.iu* target, AHCommonNS.iu* sp)
+	internal unsafe static AHCommonNS.AHRCObjectPtr* CopyRcObjectPtr(AHCommonNS.AHRCObjectPtr* target, AHCommonNS.AHRCObjectPtr* sp)
 	{
 		int num = *(int*)sp;
 		*(int*)target = num;
@@ -787,7 +787,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal unsafe static uint GetVectorSize(std.jt* vector)
+	internal unsafe static uint GetVectorSize(std.vector* vector)
 	{
 		uint first = (uint)(*(int*)((byte*)vector + 4));
 		int result;
@@ -802,7 +802,7 @@ internal partial class Module1
 		return (uint)result;
 	}
 
-	internal unsafe static XfoInterface.XfoIfErrorInformation** GetVectorElement(std.jt* vector, uint position)
+	internal unsafe static XfoInterface.XfoIfErrorInformation** GetVectorElement(std.vector* vector, uint position)
 	{
 		uint first = (uint)(*(int*)((byte*)vector + 4));
 		// A null begin or a position at or beyond the count triggers _invalid_parameter_noinfo.
@@ -814,7 +814,7 @@ internal partial class Module1
 		return (XfoInterface.XfoIfErrorInformation**)((int)(position * 4u) + *(int*)((byte*)vector + 4));
 	}
 
-	internal unsafe static jv* AllocStreamHandle(jv* holder, Stream stream)
+	internal unsafe static StreamHolder* AllocStreamHandle(StreamHolder* holder, Stream stream)
 	{
 		// The GCHandle keeps the stream alive until FreeStreamHandle runs.
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(stream);
@@ -823,7 +823,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeStreamHandle(jv* holder)
+	internal unsafe static void FreeStreamHandle(StreamHolder* holder)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)holder);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -831,7 +831,7 @@ internal partial class Module1
 		*(int*)holder = 0;
 	}
 
-	internal unsafe static Stream GetStream(jv* holder)
+	internal unsafe static Stream GetStream(StreamHolder* holder)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)holder);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -839,7 +839,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.km* CopyCheckedIterator1(std.km* target, std.km* source)
+	internal unsafe static std.checked_iterator1* CopyCheckedIterator1(std.checked_iterator1* target, std.checked_iterator1* source)
 	{
 		*(int*)target = 0;
 		*((int*)target + 1) = *((int*)source + 1);
@@ -855,7 +855,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.kz* CopyCheckedIterator2(std.kz* target, std.kz* source)
+	internal unsafe static std.checked_iterator2* CopyCheckedIterator2(std.checked_iterator2* target, std.checked_iterator2* source)
 	{
 		*(int*)target = 0;
 		*((int*)target + 1) = *((int*)source + 1);
@@ -869,41 +869,41 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.ka* CopyAllocator1(std.ka* target, std.ka* source)
+	internal unsafe static std.allocator1* CopyAllocator1(std.allocator1* target, std.allocator1* source)
 	{
 		return target;
 	}
 
-	internal unsafe static void AddRefTextNode(AHCommonNS.ey* holder)
+	internal unsafe static void AddRefTextNode(AHCommonNS.AHTextNodePtr* holder)
 	{
 		amd(*(int*)holder);
 	}
 
-	internal unsafe static AHCommonNS.AHTextNode* GetTextNode(AHCommonNS.ey* holder)
+	internal unsafe static AHCommonNS.AHTextNode* GetTextNode(AHCommonNS.AHTextNodePtr* holder)
 	{
 		return (AHCommonNS.AHTextNode*)(*(int*)holder);
 	}
 
 	[SpecialName]
-	internal unsafe static std.kg* CopyAllocator2(std.kg* target, std.kg* source)
+	internal unsafe static std.allocator2* CopyAllocator2(std.allocator2* target, std.allocator2* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.ki* CopyAllocator3(std.ki* target, std.ki* source)
+	internal unsafe static std.allocator3* CopyAllocator3(std.allocator3* target, std.allocator3* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.kk* CopyAllocator4(std.kk* target, std.kk* source)
+	internal unsafe static std.allocator4* CopyAllocator4(std.allocator4* target, std.allocator4* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.ln* CopyCheckedIterator3(std.ln* target, std.ln* source)
+	internal unsafe static std.checked_iterator3* CopyCheckedIterator3(std.checked_iterator3* target, std.checked_iterator3* source)
 	{
 		*(int*)target = 0;
 		*((int*)target + 1) = *((int*)source + 1);
@@ -917,135 +917,135 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.kn* CopyAllocator5(std.kn* target, std.kn* source)
+	internal unsafe static std.allocator5* CopyAllocator5(std.allocator5* target, std.allocator5* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.kp* CopyAllocator6(std.kp* target, std.kp* source)
+	internal unsafe static std.allocator6* CopyAllocator6(std.allocator6* target, std.allocator6* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.kr* CopyAllocator7(std.kr* target, std.kr* source)
+	internal unsafe static std.allocator7* CopyAllocator7(std.allocator7* target, std.allocator7* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.kt* CopyAllocator8(std.kt* target, std.kt* source)
+	internal unsafe static std.allocator8* CopyAllocator8(std.allocator8* target, std.allocator8* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.kv* CopyAllocator9(std.kv* target, std.kv* source)
+	internal unsafe static std.allocator9* CopyAllocator9(std.allocator9* target, std.allocator9* source)
 	{
 		return target;
 	}
 
-	internal unsafe static void AddRefPdfBuffer(AHCommonNS.ie* holder)
+	internal unsafe static void AddRefPdfBuffer(AHCommonNS.AHPDFBufferPtr* holder)
 	{
 		amd(*(int*)holder);
 	}
 
-	internal unsafe static AHPDFNS.AHPDFBuffer* GetPdfBuffer(AHCommonNS.ie* holder)
+	internal unsafe static AHPDFNS.AHPDFBuffer* GetPdfBuffer(AHCommonNS.AHPDFBufferPtr* holder)
 	{
 		return (AHPDFNS.AHPDFBuffer*)(*(int*)holder);
 	}
 
-	internal unsafe static void AddRefPdfColor(AHCommonNS.ik* holder)
+	internal unsafe static void AddRefPdfColor(AHCommonNS.AHPDFColorPtr* holder)
 	{
 		amd(*(int*)holder);
 	}
 
-	internal unsafe static AHPDFNS.AHPDFColor* GetPdfColor(AHCommonNS.ik* holder)
+	internal unsafe static AHPDFNS.AHPDFColor* GetPdfColor(AHCommonNS.AHPDFColorPtr* holder)
 	{
 		return (AHPDFNS.AHPDFColor*)(*(int*)holder);
 	}
 
-	internal unsafe static void AddRefPdfObject(AHCommonNS.im* holder)
+	internal unsafe static void AddRefPdfObject(AHCommonNS.AHPDFObjectPtr* holder)
 	{
 		amd(*(int*)holder);
 	}
 
-	internal unsafe static AHPDFNS.AHPDFObject* GetPdfObject(AHCommonNS.im* holder)
+	internal unsafe static AHPDFNS.AHPDFObject* GetPdfObject(AHCommonNS.AHPDFObjectPtr* holder)
 	{
 		return (AHPDFNS.AHPDFObject*)(*(int*)holder);
 	}
 
-	internal unsafe static void AddRefPdf(AHCommonNS.ir* holder)
+	internal unsafe static void AddRefPdf(AHCommonNS.AHPDFPtr* holder)
 	{
 		amd(*(int*)holder);
 	}
 
-	internal unsafe static AHPDFNS.AHPDF* GetPdf(AHCommonNS.ir* holder)
+	internal unsafe static AHPDFNS.AHPDF* GetPdf(AHCommonNS.AHPDFPtr* holder)
 	{
 		return (AHPDFNS.AHPDF*)(*(int*)holder);
 	}
 
-	internal unsafe static void AddRefRcObject(AHCommonNS.iu* holder)
+	internal unsafe static void AddRefRcObject(AHCommonNS.AHRCObjectPtr* holder)
 	{
 		amd(*(int*)holder);
 	}
 
-	internal unsafe static AHCommonNS.AHRCObject* GetRcObject(AHCommonNS.iu* holder)
+	internal unsafe static AHCommonNS.AHRCObject* GetRcObject(AHCommonNS.AHRCObjectPtr* holder)
 	{
 		return (AHCommonNS.AHRCObject*)(*(int*)holder);
 	}
 
 	[SpecialName]
-	internal unsafe static std.kx* CopyAllocator10(std.kx* target, std.kx* source)
+	internal unsafe static std.allocator10* CopyAllocator10(std.allocator10* target, std.allocator10* source)
 	{
 		return target;
 	}
 
-	internal unsafe static std.nl* InitializeNullHolder(std.nl* holder)
+	internal unsafe static std.pointer_holder* InitializeNullHolder(std.pointer_holder* holder)
 	{
 		*(int*)holder = 0;
 		return holder;
 	}
 
 	[SpecialName]
-	internal unsafe static std.nj* CopyAllocator11(std.nj* target, std.nj* source)
+	internal unsafe static std.allocator11* CopyAllocator11(std.allocator11* target, std.allocator11* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.lo* CopyAllocator12(std.lo* target, std.lo* source)
+	internal unsafe static std.allocator12* CopyAllocator12(std.allocator12* target, std.allocator12* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.lz* CopyAllocator13(std.lz* target, std.lz* source)
+	internal unsafe static std.allocator13* CopyAllocator13(std.allocator13* target, std.allocator13* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.mf* CopyAllocator14(std.mf* target, std.mf* source)
+	internal unsafe static std.allocator14* CopyAllocator14(std.allocator14* target, std.allocator14* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.ml* CopyAllocator15(std.ml* target, std.ml* source)
+	internal unsafe static std.allocator15* CopyAllocator15(std.allocator15* target, std.allocator15* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.ms* CopyAllocator16(std.ms* target, std.ms* source)
+	internal unsafe static std.allocator16* CopyAllocator16(std.allocator16* target, std.allocator16* source)
 	{
 		return target;
 	}
 
 	[SpecialName]
-	internal unsafe static std.my* CopyAllocator17(std.my* target, std.my* source)
+	internal unsafe static std.allocator17* CopyAllocator17(std.allocator17* target, std.allocator17* source)
 	{
 		return target;
 	}

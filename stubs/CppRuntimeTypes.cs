@@ -5,10 +5,10 @@ using System.Runtime.InteropServices;
 // Its first four bytes keep the GCHandle of the current load-step message.
 internal struct LanguageSupport
 {
-	internal f m_message;
+	internal MessageHolder m_message;
 }
 
-internal struct f
+internal struct MessageHolder
 {
 	internal int m_handle;
 }
@@ -51,7 +51,7 @@ internal struct _variant_t
 
 namespace std
 {
-	internal unsafe struct cw
+	internal unsafe struct basic_string
 	{
 		internal sbyte* m_text;
 	}
@@ -66,7 +66,7 @@ namespace std
 	internal struct logic_error
 	{
 		[FieldOffset(12)]
-		internal cw m_message;
+		internal basic_string m_message;
 	}
 
 	// The message string lies at offset 12.
@@ -74,12 +74,12 @@ namespace std
 	internal struct runtime_error
 	{
 		[FieldOffset(12)]
-		internal cw m_message;
+		internal basic_string m_message;
 	}
 
 	// A vector: offsets 4 and 8 hold the begin and end of its array of 4-byte elements.
 	[StructLayout(LayoutKind.Explicit, Size = 12)]
-	internal struct jt
+	internal struct vector
 	{
 		[FieldOffset(4)]
 		internal int m_begin;
@@ -89,97 +89,97 @@ namespace std
 
 	// Checked iterators: the container, then two words of position.
 
-	internal struct km
+	internal struct checked_iterator1
 	{
 		internal int m_container;
 		internal int m_first;
 		internal int m_second;
 	}
 
-	internal struct kz
+	internal struct checked_iterator2
 	{
 		internal int m_container;
 		internal int m_first;
 		internal int m_second;
 	}
 
-	internal struct ln
+	internal struct checked_iterator3
 	{
 		internal int m_container;
 		internal int m_first;
 		internal int m_second;
 	}
 
-	internal struct nl
+	internal struct pointer_holder
 	{
 		internal int m_pointer;
 	}
 
-	internal struct ka
+	internal struct allocator1
 	{
 	}
 
-	internal struct kg
+	internal struct allocator2
 	{
 	}
 
-	internal struct ki
+	internal struct allocator3
 	{
 	}
 
-	internal struct kk
+	internal struct allocator4
 	{
 	}
 
-	internal struct kn
+	internal struct allocator5
 	{
 	}
 
-	internal struct kp
+	internal struct allocator6
 	{
 	}
 
-	internal struct kr
+	internal struct allocator7
 	{
 	}
 
-	internal struct kt
+	internal struct allocator8
 	{
 	}
 
-	internal struct kv
+	internal struct allocator9
 	{
 	}
 
-	internal struct kx
+	internal struct allocator10
 	{
 	}
 
-	internal struct nj
+	internal struct allocator11
 	{
 	}
 
-	internal struct lo
+	internal struct allocator12
 	{
 	}
 
-	internal struct lz
+	internal struct allocator13
 	{
 	}
 
-	internal struct mf
+	internal struct allocator14
 	{
 	}
 
-	internal struct ml
+	internal struct allocator15
 	{
 	}
 
-	internal struct ms
+	internal struct allocator16
 	{
 	}
 
-	internal struct my
+	internal struct allocator17
 	{
 	}
 }
@@ -188,7 +188,7 @@ namespace AHCommonNS
 {
 	internal struct AHCStr
 	{
-		internal std.cw m_text;
+		internal std.basic_string m_text;
 	}
 
 	internal struct AHRCObject
@@ -202,32 +202,32 @@ namespace AHCommonNS
 
 	// Shared pointers: each keeps the address of its object.
 
-	internal struct ey
+	internal struct AHTextNodePtr
 	{
 		internal int m_pointer;
 	}
 
-	internal struct ie
+	internal struct AHPDFBufferPtr
 	{
 		internal int m_pointer;
 	}
 
-	internal struct ik
+	internal struct AHPDFColorPtr
 	{
 		internal int m_pointer;
 	}
 
-	internal struct im
+	internal struct AHPDFObjectPtr
 	{
 		internal int m_pointer;
 	}
 
-	internal struct ir
+	internal struct AHPDFPtr
 	{
 		internal int m_pointer;
 	}
 
-	internal struct iu
+	internal struct AHRCObjectPtr
 	{
 		internal int m_pointer;
 	}

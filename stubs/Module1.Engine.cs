@@ -110,7 +110,7 @@ internal partial class Module1
 		{
 			return null;
 		}
-		return *GetVectorElement((std.jt*)list, (uint)index);
+		return *GetVectorElement((std.vector*)list, (uint)index);
 	}
 
 	internal unsafe static Formatter.FormatterType getFormatterType(XfoDotNetIfObject* pObj)

@@ -91,12 +91,12 @@ internal partial class Module1
 		Interlocked.Increment(ref ((AHCommonNS.AHRCObject*)address)->m_refCount);
 	}
 
-	internal unsafe static sbyte* anf(std.cw* str)
+	internal unsafe static sbyte* anf(std.basic_string* str)
 	{
 		return str->m_text;
 	}
 
-	internal unsafe static std.cw* aie(AHCommonNS.AHCStr* text, int index)
+	internal unsafe static std.basic_string* aie(AHCommonNS.AHCStr* text, int index)
 	{
 		return &text->m_text + index;
 	}

@@ -4,16 +4,16 @@ namespace XfoDotNetCtl
 {
 	/// <summary>
 	/// The input and output streams that a render hands to the engine, each kept by a GCHandle in a
-	/// jv holder. The bytes at offsets 12 and 13 tell whether the input and the output stream are set.
+	/// StreamHolder. The bytes at offsets 12 and 13 tell whether the input and the output stream are set.
 	/// </summary>
 	[StructLayout(LayoutKind.Explicit, Size = 16)]
 	internal struct XFDotNetStreamController
 	{
 		[FieldOffset(0)]
-		internal jv m_inStream;
+		internal StreamHolder m_inStream;
 
 		[FieldOffset(4)]
-		internal jv m_outStream;
+		internal StreamHolder m_outStream;
 
 		[FieldOffset(12)]
 		internal byte m_inStreamSet;

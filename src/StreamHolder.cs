@@ -2,7 +2,7 @@
 /// Holder of a stream: its first four bytes keep the GCHandle that Module1.AllocStreamHandle
 /// allocates and Module1.FreeStreamHandle frees.
 /// </summary>
-internal struct jv
+internal struct StreamHolder
 {
 	private int m_handle;
 }
