@@ -59,48 +59,48 @@ internal partial class Module1
 	internal unsafe static bool NeedsModuleInitialization()
 	{
 		// && binds tighter than ||, so the startup-state test applies only to the afa() branch.
-		return aez() && !va || afa() && !vc && __native_startup_state == __enative_startup_state.__uninitialized;
+		return aez() && !defaultDomainInitialized || afa() && !appDomainInitialized && __native_startup_state == __enative_startup_state.__uninitialized;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsModuleInitialized()
 	{
-		return vb;
+		return moduleInitialized;
 	}
 
 	internal static void ResetDllMainState()
 	{
-		us = 0;
+		dllMainState = 0;
 	}
 
 	internal static void ResetExitLock()
 	{
-		ui = 0;
+		exitLock = 0;
 	}
 
 	internal static void ResetUnloadFlag()
 	{
-		un = false;
+		unloadFlag = false;
 	}
 
 	internal static void ResetProgressState1()
 	{
-		uv = default(Progress.State);
+		progressState1 = default(Progress.State);
 	}
 
 	internal static void ResetProgressState2()
 	{
-		uq = default(Progress.State);
+		progressState2 = default(Progress.State);
 	}
 
 	internal static void ResetProgressState3()
 	{
-		uy = default(Progress.State);
+		progressState3 = default(Progress.State);
 	}
 
 	internal static void ResetProgressState4()
 	{
-		ul = default(Progress.State);
+		progressState4 = default(Progress.State);
 	}
 
 	internal unsafe static void InitializeDefaultDomain(LanguageSupport* host)
@@ -125,18 +125,18 @@ internal partial class Module1
 
 	internal unsafe static int OnDomainUnload(void* cookie)
 	{
-		// Exit callbacks run before the flags are cleared. When vl is set, _cexit runs and the
-		// startup state returns to uninitialized, so NeedsModuleInitialization can report true
-		// again on a later load.
+		// Exit callbacks run before the flags are cleared. When nativeStartupInitialized is set,
+		// _cexit runs and the startup state returns to uninitialized, so NeedsModuleInitialization
+		// can report true again on a later load.
 		_exit_callback();
-		va = false;
-		if (vl)
+		defaultDomainInitialized = false;
+		if (nativeStartupInitialized)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			vl = false;
+			nativeStartupInitialized = false;
 		}
-		vc = false;
+		appDomainInitialized = false;
 		return 0;
 	}
 
@@ -144,13 +144,13 @@ internal partial class Module1
 	[PrePrepareMethod]
 	internal static void OnProcessExit(object source, EventArgs arguments)
 	{
-		// Runs at most once until ResetExitLock: only the caller that swaps ui from 0 to 1 goes
-		// on, and nothing happens while us is 0.
-		if (us != 0 && Interlocked.Exchange(ref ui, 1) == 0)
+		// Runs at most once until ResetExitLock: only the caller that swaps exitLock from 0 to 1
+		// goes on, and nothing happens while dllMainState is 0.
+		if (dllMainState != 0 && Interlocked.Exchange(ref exitLock, 1) == 0)
 		{
-			// vd counts loads; afu runs only for the call that drops it to zero, and only after
-			// the exit callbacks.
-			bool lastReference = Interlocked.Decrement(ref vd) == 0;
+			// loadCount counts loads; afu runs only for the call that drops it to zero, and only
+			// after the exit callbacks.
+			bool lastReference = Interlocked.Decrement(ref loadCount) == 0;
 			_app_exit_callback();
 			if (lastReference)
 			{
@@ -167,7 +167,7 @@ internal partial class Module1
 		// unload. The untyped catch covers throws that do not derive from Exception.
 		try
 		{
-			bool lastReference = Interlocked.Decrement(ref vd) == 0;
+			bool lastReference = Interlocked.Decrement(ref loadCount) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
@@ -194,15 +194,15 @@ internal partial class Module1
 		{
 			SetMessage((MessageHolder*)host, "The C++ module failed to load.\n");
 			// The increment sits in the finally of a constrained region so a thread abort cannot
-			// separate it from setting the flag. The flag then tells the handlers whether vd must
-			// be balanced.
+			// separate it from setting the flag. The flag then tells the handlers whether loadCount
+			// must be balanced.
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 			}
 			finally
 			{
-				Interlocked.Increment(ref vd);
+				Interlocked.Increment(ref loadCount);
 				localInterlockedIncremented = true;
 			}
 			afr(host);
@@ -278,11 +278,11 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static ValueType GetLockHandle()
 	{
-		if (vs != null)
+		if (lockHandle != null)
 		{
-			// vs holds a GCHandle as a raw pointer; null means no lock object exists, and null is
-			// returned.
-			IntPtr intPtr = new IntPtr(vs);
+			// lockHandle holds a GCHandle as a raw pointer; null means no lock object exists, and
+			// null is returned.
+			IntPtr intPtr = new IntPtr(lockHandle);
 			return (ValueType)GCHandle.FromIntPtr(intPtr);
 		}
 		return null;
@@ -291,7 +291,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void SetLockHandle(object value)
 	{
-		vs = null;
+		lockHandle = null;
 		agh(value);
 	}
 
@@ -310,18 +310,18 @@ internal partial class Module1
 		if (!IsValid())
 		{
 			object value = new object();
-			vs = null;
+			lockHandle = null;
 			agh(value);
-			vt = 0;
+			lockCount = 0;
 		}
-		vt++;
+		lockCount++;
 	}
 
 	[DebuggerStepThrough]
 	internal static void Release()
 	{
-		vt--;
-		if (vt == 0)
+		lockCount--;
+		if (lockCount == 0)
 		{
 			agj();
 		}
@@ -380,8 +380,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void ReleaseConditionally()
 	{
-		vt--;
-		if (vt == 0)
+		lockCount--;
+		if (lockCount == 0)
 		{
 			agj();
 		}
@@ -399,9 +399,9 @@ internal partial class Module1
 			// start pointer is stored encoded and must be decoded before use. Begin equal to end
 			// means an empty list.
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			vq = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
-			vr = vq;
-			vp = 32u;
+			exitListBegin = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			exitListEnd = exitListBegin;
+			exitListSize = 32u;
 			result = 1;
 		}
 		return result;
@@ -457,65 +457,65 @@ internal partial class Module1
 
 	internal static void ScaleFirstValue()
 	{
-		// For example, zj = 2.5 gives zy = 30.
-		zy = zj * 12f;
+		// For example, firstValue = 2.5 gives firstScaledValue = 30.
+		firstScaledValue = firstValue * 12f;
 	}
 
 	internal static void ComputeHorizontalRatio()
 	{
 		// The division is done in double, so a zero resolution gives infinity rather than an
-		// exception; zs = 96 gives 0.75.
-		xh = (float)(72.0 / (double)zs);
+		// exception; horizontalResolution = 96 gives 0.75.
+		horizontalRatio = (float)(72.0 / (double)horizontalResolution);
 	}
 
 	internal static void ComputeVerticalRatio()
 	{
-		ya = (float)(72.0 / (double)zi);
+		verticalRatio = (float)(72.0 / (double)verticalResolution);
 	}
 
 	internal static void ScaleSecondValue()
 	{
-		yj = aai * 12f;
+		secondScaledValue = secondValue * 12f;
 	}
 
 	internal static void SaveHorizontalResolution()
 	{
-		yx = zs;
+		savedHorizontalResolution = horizontalResolution;
 	}
 
 	internal static void SaveVerticalResolution()
 	{
-		wd = zi;
+		savedVerticalResolution = verticalResolution;
 	}
 
 	internal static void SaveFirstValue()
 	{
-		yp = zj;
+		savedFirstValue = firstValue;
 	}
 
 	internal static void SaveFirstScaledValue()
 	{
-		ys = zy;
+		savedFirstScaledValue = firstScaledValue;
 	}
 
 	internal static void SaveHorizontalRatio()
 	{
-		yt = xh;
+		savedHorizontalRatio = horizontalRatio;
 	}
 
 	internal static void SaveVerticalRatio()
 	{
-		za = ya;
+		savedVerticalRatio = verticalRatio;
 	}
 
 	internal static void SaveSecondValue()
 	{
-		yw = aai;
+		savedSecondValue = secondValue;
 	}
 
 	internal static void SaveSecondScaledValue()
 	{
-		yv = yj;
+		savedSecondScaledValue = secondScaledValue;
 	}
 
 	internal unsafe static sbyte* GetCStrText(AHCommonNS.AHCStr* text)
@@ -1051,14 +1051,15 @@ internal partial class Module1
 	}
 
 	// Module state that the methods above read and write.
-	internal static float zj, zy, xh, ya, aai, yj, yp, ys, yt, za, yw, yv;
-	internal static int zs, zi, yx, wd;
-	internal static int us, ui;
-	internal static bool un;
-	internal static Progress.State uv, uq, uy, ul;
-	internal static bool va, vb, vc, vl;
-	internal static int vd, vt;
-	internal unsafe static void* vs;
-	internal static uint vp;
-	internal unsafe static delegate*<void>* vq, vr;
+	internal static float firstValue, firstScaledValue, horizontalRatio, verticalRatio, secondValue, secondScaledValue;
+	internal static float savedFirstValue, savedFirstScaledValue, savedHorizontalRatio, savedVerticalRatio, savedSecondValue, savedSecondScaledValue;
+	internal static int horizontalResolution, verticalResolution, savedHorizontalResolution, savedVerticalResolution;
+	internal static int dllMainState, exitLock;
+	internal static bool unloadFlag;
+	internal static Progress.State progressState1, progressState2, progressState3, progressState4;
+	internal static bool defaultDomainInitialized, moduleInitialized, appDomainInitialized, nativeStartupInitialized;
+	internal static int loadCount, lockCount;
+	internal unsafe static void* lockHandle;
+	internal static uint exitListSize;
+	internal unsafe static delegate*<void>* exitListBegin, exitListEnd;
 }

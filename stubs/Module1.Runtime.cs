@@ -33,20 +33,20 @@ internal partial class Module1
 	// Initializes the module for the default application domain.
 	internal static void afd()
 	{
-		va = true;
+		defaultDomainInitialized = true;
 	}
 
 	// Runs the module's start-up in the current application domain.
 	internal unsafe static void afr(LanguageSupport* host)
 	{
 		__native_startup_state = __enative_startup_state.__initialized;
-		vb = vc = vl = true;
+		moduleInitialized = appDomainInitialized = nativeStartupInitialized = true;
 	}
 
 	// The last load is gone: the module is no longer initialized.
 	internal static void afu()
 	{
-		vb = false;
+		moduleInitialized = false;
 	}
 
 	internal static void alt(EventHandler handler)
@@ -65,23 +65,23 @@ internal partial class Module1
 		throw new Exception(message, innerException);
 	}
 
-	// The lock object is kept through a GCHandle in vs.
+	// The lock object is kept through a GCHandle in lockHandle.
 	internal unsafe static void agh(object value)
 	{
-		vs = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
 
 	internal unsafe static object agi()
 	{
-		return vs == null ? null : GCHandle.FromIntPtr(new IntPtr(vs)).Target;
+		return lockHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(lockHandle)).Target;
 	}
 
 	internal unsafe static void agj()
 	{
-		if (vs != null)
+		if (lockHandle != null)
 		{
-			GCHandle.FromIntPtr(new IntPtr(vs)).Free();
-			vs = null;
+			GCHandle.FromIntPtr(new IntPtr(lockHandle)).Free();
+			lockHandle = null;
 		}
 	}
 
@@ -109,7 +109,7 @@ internal partial class Module1
 
 	internal unsafe static void _app_exit_callback()
 	{
-		runExitList(vq, vr);
+		runExitList(exitListBegin, exitListEnd);
 	}
 
 	internal unsafe static void _exit_callback()
