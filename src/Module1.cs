@@ -58,8 +58,9 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool NeedsModuleInitialization()
 	{
-		// && binds tighter than ||, so the startup-state test applies only to the afa() branch.
-		return aez() && !defaultDomainInitialized || afa() && !appDomainInitialized && __native_startup_state == __enative_startup_state.__uninitialized;
+		// && binds tighter than ||, so the startup-state test applies only to the IsOtherDomain()
+		// branch.
+		return IsDefaultDomain() && !defaultDomainInitialized || IsOtherDomain() && !appDomainInitialized && __native_startup_state == __enative_startup_state.__uninitialized;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -108,14 +109,14 @@ internal partial class Module1
 		// The message is stored before the step so that a failure reports which load step was
 		// running.
 		SetMessage((MessageHolder*)host, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		afd();
+		InitializeForDefaultDomain();
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static void RegisterUnloadEvents(LanguageSupport* host)
 	{
 		SetMessage((MessageHolder*)host, "The C++ module failed to load during registration for the unload events.\n");
-		alt(new EventHandler(OnProcessExit));
+		AddUnloadHandler(new EventHandler(OnProcessExit));
 	}
 
 	internal static void RunAppExitCallback()
@@ -148,13 +149,13 @@ internal partial class Module1
 		// goes on, and nothing happens while dllMainState is 0.
 		if (dllMainState != 0 && Interlocked.Exchange(ref exitLock, 1) == 0)
 		{
-			// loadCount counts loads; afu runs only for the call that drops it to zero, and only
-			// after the exit callbacks.
+			// loadCount counts loads; UninitializeModule runs only for the call that drops it to
+			// zero, and only after the exit callbacks.
 			bool lastReference = Interlocked.Decrement(ref loadCount) == 0;
 			_app_exit_callback();
 			if (lastReference)
 			{
-				afu();
+				UninitializeModule();
 			}
 		}
 	}
@@ -163,24 +164,24 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	internal unsafe static void OnProcessFinalize(LanguageSupport* host, Exception innerException)
 	{
-		// An exception from cleanup goes to als together with the exception that caused the
-		// unload. The untyped catch covers throws that do not derive from Exception.
+		// An exception from cleanup goes to ThrowCleanupException together with the exception that
+		// caused the unload. The untyped catch covers throws that do not derive from Exception.
 		try
 		{
 			bool lastReference = Interlocked.Decrement(ref loadCount) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
-				afu();
+				UninitializeModule();
 			}
 		}
 		catch (Exception ex)
 		{
-			als(innerException, ex);
+			ThrowCleanupException(innerException, ex);
 		}
 		catch
 		{
-			als(innerException, null);
+			ThrowCleanupException(innerException, null);
 		}
 	}
 
@@ -205,7 +206,7 @@ internal partial class Module1
 				Interlocked.Increment(ref loadCount);
 				localInterlockedIncremented = true;
 			}
-			afr(host);
+			InitializeModule(host);
 		}
 		catch (Exception ex)
 		{
@@ -215,7 +216,7 @@ internal partial class Module1
 			{
 				OnProcessFinalize(host, ex);
 			}
-			alq(GetMessage((MessageHolder*)host), ex);
+			ThrowModuleLoadException(GetMessage((MessageHolder*)host), ex);
 		}
 		catch
 		{
@@ -223,7 +224,7 @@ internal partial class Module1
 			{
 				OnProcessFinalize(host, null);
 			}
-			alq(GetMessage((MessageHolder*)host), (Exception)null);
+			ThrowModuleLoadException(GetMessage((MessageHolder*)host), (Exception)null);
 		}
 	}
 
@@ -292,26 +293,26 @@ internal partial class Module1
 	internal unsafe static void SetLockHandle(object value)
 	{
 		lockHandle = null;
-		agh(value);
+		SetLockObject(value);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	[DebuggerStepThrough]
 	internal unsafe static bool IsValid()
 	{
-		return agi() != null;
+		return GetLockObject() != null;
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static void Acquire()
 	{
 		// The lock object is created on the first acquire and the count restarts from 0. Each
-		// Acquire needs a matching Release, and agj runs when the count returns to 0.
+		// Acquire needs a matching Release, and FreeLockObject runs when the count returns to 0.
 		if (!IsValid())
 		{
 			object value = new object();
 			lockHandle = null;
-			agh(value);
+			SetLockObject(value);
 			lockCount = 0;
 		}
 		lockCount++;
@@ -323,7 +324,7 @@ internal partial class Module1
 		lockCount--;
 		if (lockCount == 0)
 		{
-			agj();
+			FreeLockObject();
 		}
 	}
 
@@ -332,13 +333,13 @@ internal partial class Module1
 	{
 		// Enter and Exit expect a lock object to exist. TryEnter and TryExit return false without
 		// locking when it does not.
-		Monitor.Enter(agi());
+		Monitor.Enter(GetLockObject());
 	}
 
 	[DebuggerStepThrough]
 	internal static void Exit()
 	{
-		Monitor.Exit(agi());
+		Monitor.Exit(GetLockObject());
 	}
 
 	[DebuggerStepThrough]
@@ -348,7 +349,7 @@ internal partial class Module1
 		bool result = false;
 		if (IsValid())
 		{
-			Monitor.Enter(agi());
+			Monitor.Enter(GetLockObject());
 			result = true;
 		}
 		return result;
@@ -361,7 +362,7 @@ internal partial class Module1
 		bool result = false;
 		if (IsValid())
 		{
-			Monitor.Exit(agi());
+			Monitor.Exit(GetLockObject());
 			result = true;
 		}
 		return result;
@@ -383,7 +384,7 @@ internal partial class Module1
 		lockCount--;
 		if (lockCount == 0)
 		{
-			agj();
+			FreeLockObject();
 		}
 	}
 
@@ -447,12 +448,12 @@ internal partial class Module1
 	internal unsafe static sbyte* GetLogicErrorMessage(std.logic_error* error)
 	{
 		// The message string member lies at byte offset 12 in both logic_error and runtime_error.
-		return anf((std.basic_string*)((byte*)error + 12));
+		return GetCString((std.basic_string*)((byte*)error + 12));
 	}
 
 	internal unsafe static sbyte* GetRuntimeErrorMessage(std.runtime_error* error)
 	{
-		return anf((std.basic_string*)((byte*)error + 12));
+		return GetCString((std.basic_string*)((byte*)error + 12));
 	}
 
 	internal static void ScaleFirstValue()
@@ -520,7 +521,7 @@ internal partial class Module1
 
 	internal unsafe static sbyte* GetCStrText(AHCommonNS.AHCStr* text)
 	{
-		return anf(aie(text, 0));
+		return GetCString(GetString(text, 0));
 	}
 
 	internal static void CheckHResult(int hr)
@@ -639,11 +640,11 @@ internal partial class Module1
 
 	internal unsafe static int GetErrorLevelAt(XfoInterface.XfoIfErrorInformationList* list, int index)
 	{
-		XfoInterface.XfoIfErrorInformation* val = ajb(list, index);
+		XfoInterface.XfoIfErrorInformation* val = getErrorInformation(list, index);
 		if (val != null)
 		{
-			// -1 is returned when ajb yields no entry. The level is at offset 0 and the code at
-			// offset 4.
+			// -1 is returned when getErrorInformation yields no entry. The level is at offset 0 and
+			// the code at offset 4.
 			return *(int*)val;
 		}
 		return -1;
@@ -651,7 +652,7 @@ internal partial class Module1
 
 	internal unsafe static int GetErrorCodeAt(XfoInterface.XfoIfErrorInformationList* list, int index)
 	{
-		XfoInterface.XfoIfErrorInformation* val = ajb(list, index);
+		XfoInterface.XfoIfErrorInformation* val = getErrorInformation(list, index);
 		if (val != null)
 		{
 			return *(int*)((byte*)val + 4);
@@ -661,7 +662,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseIfObject(XfoInterface.XfoDotNetIfObject* pObj)
 	{
-		anp((XfoInterface.XfoIfObject*)pObj);
+		destroyIfObject((XfoInterface.XfoIfObject*)pObj);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -716,13 +717,13 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static AHCommonNS.AHTextNodePtr* CopyTextNodePtr(AHCommonNS.AHTextNodePtr* target, AHCommonNS.AHTextNodePtr* sp)
 	{
-		// The copy shares the pointer, and amd is called only when it is non-null. The other
-		// Copy*Ptr methods follow the same rule.
+		// The copy shares the pointer, and AddReference is called only when it is non-null. The
+		// other Copy*Ptr methods follow the same rule.
 		int num = *(int*)sp;
 		*(int*)target = num;
 		if (num != 0)
 		{
-			amd(num);
+			AddReference(num);
 		}
 		return target;
 	}
@@ -734,7 +735,7 @@ internal partial class Module1
 		*(int*)target = num;
 		if (num != 0)
 		{
-			amd(num);
+			AddReference(num);
 		}
 		return target;
 	}
@@ -746,7 +747,7 @@ internal partial class Module1
 		*(int*)target = num;
 		if (num != 0)
 		{
-			amd(num);
+			AddReference(num);
 		}
 		return target;
 	}
@@ -758,7 +759,7 @@ internal partial class Module1
 		*(int*)target = num;
 		if (num != 0)
 		{
-			amd(num);
+			AddReference(num);
 		}
 		return target;
 	}
@@ -770,7 +771,7 @@ internal partial class Module1
 		*(int*)target = num;
 		if (num != 0)
 		{
-			amd(num);
+			AddReference(num);
 		}
 		return target;
 	}
@@ -782,7 +783,7 @@ internal partial class Module1
 		*(int*)target = num;
 		if (num != 0)
 		{
-			amd(num);
+			AddReference(num);
 		}
 		return target;
 	}
@@ -876,7 +877,7 @@ internal partial class Module1
 
 	internal unsafe static void AddRefTextNode(AHCommonNS.AHTextNodePtr* holder)
 	{
-		amd(*(int*)holder);
+		AddReference(*(int*)holder);
 	}
 
 	internal unsafe static AHCommonNS.AHTextNode* GetTextNode(AHCommonNS.AHTextNodePtr* holder)
@@ -948,7 +949,7 @@ internal partial class Module1
 
 	internal unsafe static void AddRefPdfBuffer(AHCommonNS.AHPDFBufferPtr* holder)
 	{
-		amd(*(int*)holder);
+		AddReference(*(int*)holder);
 	}
 
 	internal unsafe static AHPDFNS.AHPDFBuffer* GetPdfBuffer(AHCommonNS.AHPDFBufferPtr* holder)
@@ -958,7 +959,7 @@ internal partial class Module1
 
 	internal unsafe static void AddRefPdfColor(AHCommonNS.AHPDFColorPtr* holder)
 	{
-		amd(*(int*)holder);
+		AddReference(*(int*)holder);
 	}
 
 	internal unsafe static AHPDFNS.AHPDFColor* GetPdfColor(AHCommonNS.AHPDFColorPtr* holder)
@@ -968,7 +969,7 @@ internal partial class Module1
 
 	internal unsafe static void AddRefPdfObject(AHCommonNS.AHPDFObjectPtr* holder)
 	{
-		amd(*(int*)holder);
+		AddReference(*(int*)holder);
 	}
 
 	internal unsafe static AHPDFNS.AHPDFObject* GetPdfObject(AHCommonNS.AHPDFObjectPtr* holder)
@@ -978,7 +979,7 @@ internal partial class Module1
 
 	internal unsafe static void AddRefPdf(AHCommonNS.AHPDFPtr* holder)
 	{
-		amd(*(int*)holder);
+		AddReference(*(int*)holder);
 	}
 
 	internal unsafe static AHPDFNS.AHPDF* GetPdf(AHCommonNS.AHPDFPtr* holder)
@@ -988,7 +989,7 @@ internal partial class Module1
 
 	internal unsafe static void AddRefRcObject(AHCommonNS.AHRCObjectPtr* holder)
 	{
-		amd(*(int*)holder);
+		AddReference(*(int*)holder);
 	}
 
 	internal unsafe static AHCommonNS.AHRCObject* GetRcObject(AHCommonNS.AHRCObjectPtr* holder)

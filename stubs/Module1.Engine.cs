@@ -16,7 +16,7 @@ internal partial class Module1
 		return pObj;
 	}
 
-	internal unsafe static void anp(XfoIfObject* pObj)
+	internal unsafe static void destroyIfObject(XfoIfObject* pObj)
 	{
 		Marshal.FreeHGlobal((IntPtr)pObj);
 	}
@@ -104,7 +104,7 @@ internal partial class Module1
 		return pObj->m_base.m_outputVolumeCount;
 	}
 
-	internal unsafe static XfoIfErrorInformation* ajb(XfoIfErrorInformationList* list, int index)
+	internal unsafe static XfoIfErrorInformation* getErrorInformation(XfoIfErrorInformationList* list, int index)
 	{
 		if (index < 0 || index >= GetErrorCount(list))
 		{

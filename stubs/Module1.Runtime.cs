@@ -20,63 +20,63 @@ internal partial class Module1
 	internal unsafe static delegate*<void>* __onexitbegin_app_domain, __onexitend_app_domain;
 	internal static uint __exit_list_size_app_domain;
 
-	internal static bool aez()
+	internal static bool IsDefaultDomain()
 	{
 		return AppDomain.CurrentDomain.IsDefaultAppDomain();
 	}
 
-	internal static bool afa()
+	internal static bool IsOtherDomain()
 	{
 		return !AppDomain.CurrentDomain.IsDefaultAppDomain();
 	}
 
 	// Initializes the module for the default application domain.
-	internal static void afd()
+	internal static void InitializeForDefaultDomain()
 	{
 		defaultDomainInitialized = true;
 	}
 
 	// Runs the module's start-up in the current application domain.
-	internal unsafe static void afr(LanguageSupport* host)
+	internal unsafe static void InitializeModule(LanguageSupport* host)
 	{
 		__native_startup_state = __enative_startup_state.__initialized;
 		moduleInitialized = appDomainInitialized = nativeStartupInitialized = true;
 	}
 
 	// The last load is gone: the module is no longer initialized.
-	internal static void afu()
+	internal static void UninitializeModule()
 	{
 		moduleInitialized = false;
 	}
 
-	internal static void alt(EventHandler handler)
+	internal static void AddUnloadHandler(EventHandler handler)
 	{
 		AppDomain.CurrentDomain.ProcessExit += handler;
 		AppDomain.CurrentDomain.DomainUnload += handler;
 	}
 
-	internal static void als(Exception innerException, Exception cleanupException)
+	internal static void ThrowCleanupException(Exception innerException, Exception cleanupException)
 	{
 		throw new Exception("The C++ module failed to unload.", cleanupException ?? innerException);
 	}
 
-	internal static void alq(string message, Exception innerException)
+	internal static void ThrowModuleLoadException(string message, Exception innerException)
 	{
 		throw new Exception(message, innerException);
 	}
 
 	// The lock object is kept through a GCHandle in lockHandle.
-	internal unsafe static void agh(object value)
+	internal unsafe static void SetLockObject(object value)
 	{
 		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
 
-	internal unsafe static object agi()
+	internal unsafe static object GetLockObject()
 	{
 		return lockHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(lockHandle)).Target;
 	}
 
-	internal unsafe static void agj()
+	internal unsafe static void FreeLockObject()
 	{
 		if (lockHandle != null)
 		{
@@ -86,17 +86,17 @@ internal partial class Module1
 	}
 
 	// Adds a reference to the reference-counted object at that address.
-	internal unsafe static void amd(int address)
+	internal unsafe static void AddReference(int address)
 	{
 		Interlocked.Increment(ref ((AHCommonNS.AHRCObject*)address)->m_refCount);
 	}
 
-	internal unsafe static sbyte* anf(std.basic_string* str)
+	internal unsafe static sbyte* GetCString(std.basic_string* str)
 	{
 		return str->m_text;
 	}
 
-	internal unsafe static std.basic_string* aie(AHCommonNS.AHCStr* text, int index)
+	internal unsafe static std.basic_string* GetString(AHCommonNS.AHCStr* text, int index)
 	{
 		return &text->m_text + index;
 	}
