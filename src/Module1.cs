@@ -224,7 +224,7 @@ internal partial class Module1
 			{
 				OnProcessFinalize(host, null);
 			}
-			ThrowModuleLoadException(GetMessage((MessageHolder*)host), (Exception)null);
+			ThrowModuleLoadException(GetMessage((MessageHolder*)host), null);
 		}
 	}
 
@@ -244,36 +244,30 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static MessageHolder* AllocMessageHandle(MessageHolder* holder)
 	{
-		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-		*(int*)holder = intPtr.ToInt32();
+		*(int*)holder = ((IntPtr)GCHandle.Alloc(null)).ToInt32();
 		return holder;
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static void FreeMessageHandle(MessageHolder* holder)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)holder);
-		GCHandle gCHandle = (GCHandle)intPtr;
 		// Zero marks the slot empty. Converting a zero IntPtr back to a GCHandle throws
 		// InvalidOperationException, so a second free throws instead of freeing again.
-		gCHandle.Free();
+		((GCHandle)new IntPtr(*(int*)holder)).Free();
 		*(int*)holder = 0;
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static MessageHolder* SetMessage(MessageHolder* holder, string value)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)holder);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		gCHandle.Target = value;
+		GCHandle handle = (GCHandle)new IntPtr(*(int*)holder);
+		handle.Target = value;
 		return holder;
 	}
 
 	internal unsafe static string GetMessage(MessageHolder* holder)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)holder);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		return (string)gCHandle.Target;
+		return (string)((GCHandle)new IntPtr(*(int*)holder)).Target;
 	}
 
 	[DebuggerStepThrough]
@@ -283,8 +277,7 @@ internal partial class Module1
 		{
 			// lockHandle holds a GCHandle as a raw pointer; null means no lock object exists, and
 			// null is returned.
-			IntPtr intPtr = new IntPtr(lockHandle);
-			return (ValueType)GCHandle.FromIntPtr(intPtr);
+			return GCHandle.FromIntPtr(new IntPtr(lockHandle));
 		}
 		return null;
 	}
@@ -391,16 +384,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
 		// Returns 0 when no lock object is obtained; _initatexit_app_domain returns 1 either way.
-		if (flag == AcquireConditionally())
+		if (AcquireConditionally())
 		{
 			// 128 bytes give 32 four-byte function-pointer slots, matching the capacity of 32. The
 			// start pointer is stored encoded and must be decoded before use. Begin equal to end
 			// means an empty list.
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			exitListBegin = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			exitListBegin = (delegate*<void>*)_encode_pointer(Marshal.AllocHGlobal(128).ToPointer());
 			exitListEnd = exitListBegin;
 			exitListSize = 32u;
 			result = 1;
@@ -411,11 +402,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (flag == AcquireConditionally())
+		if (AcquireConditionally())
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(Marshal.AllocHGlobal(128).ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}
@@ -466,12 +455,12 @@ internal partial class Module1
 	{
 		// The division is done in double, so a zero resolution gives infinity rather than an
 		// exception; horizontalResolution = 96 gives 0.75.
-		horizontalRatio = (float)(72.0 / (double)horizontalResolution);
+		horizontalRatio = (float)(72.0 / horizontalResolution);
 	}
 
 	internal static void ComputeVerticalRatio()
 	{
-		verticalRatio = (float)(72.0 / (double)verticalResolution);
+		verticalRatio = (float)(72.0 / verticalResolution);
 	}
 
 	internal static void ScaleSecondValue()
@@ -570,10 +559,10 @@ internal partial class Module1
 		// VariantCopy clears the destination before copying, so the destination must first hold a
 		// valid empty variant.
 		VariantInit((tagVARIANT*)target);
-		int num = VariantCopy((tagVARIANT*)target, (tagVARIANT*)varSrc);
-		if (num < 0)
+		int hr = VariantCopy((tagVARIANT*)target, (tagVARIANT*)varSrc);
+		if (hr < 0)
 		{
-			_com_issue_error(num);
+			_com_issue_error(hr);
 		}
 		return target;
 	}
@@ -640,22 +629,22 @@ internal partial class Module1
 
 	internal unsafe static int GetErrorLevelAt(XfoInterface.XfoIfErrorInformationList* list, int index)
 	{
-		XfoInterface.XfoIfErrorInformation* val = getErrorInformation(list, index);
-		if (val != null)
+		XfoInterface.XfoIfErrorInformation* information = getErrorInformation(list, index);
+		if (information != null)
 		{
 			// -1 is returned when getErrorInformation yields no entry. The level is at offset 0 and
 			// the code at offset 4.
-			return *(int*)val;
+			return *(int*)information;
 		}
 		return -1;
 	}
 
 	internal unsafe static int GetErrorCodeAt(XfoInterface.XfoIfErrorInformationList* list, int index)
 	{
-		XfoInterface.XfoIfErrorInformation* val = getErrorInformation(list, index);
-		if (val != null)
+		XfoInterface.XfoIfErrorInformation* information = getErrorInformation(list, index);
+		if (information != null)
 		{
-			return *(int*)((byte*)val + 4);
+			return *(int*)((byte*)information + 4);
 		}
 		return -1;
 	}
@@ -683,14 +672,12 @@ internal partial class Module1
 	{
 		// Offset 1004 of the native object holds a GCHandle to the managed XfoObj as a 32-bit int.
 		// The handle must stay allocated while callbacks can arrive.
-		IntPtr intPtr = new IntPtr(*(int*)((byte*)pObj + 1004));
-		GCHandle gCHandle = GCHandle.FromIntPtr(intPtr);
-		return ((XfoDotNetCtl.XfoObj)gCHandle.Target).raise_OnFormatPage(pageNo);
+		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)pObj + 1004)));
+		return ((XfoDotNetCtl.XfoObj)handle.Target).raise_OnFormatPage(pageNo);
 	}
 
 	internal unsafe static int OnRenderPageCallback(void* pObj, int pageNo, sbyte* pageEmf, uint pageEmfSize, float pageWidth, float pageHeight)
 	{
-		XfoInterface.XfoDotNetIfObject* ptr = (XfoInterface.XfoDotNetIfObject*)pObj;
 		MemoryStream memoryStream = new MemoryStream();
 		// With no page data or a size of 0 the handler receives an empty stream. A size above
 		// int.MaxValue turns negative in the cast, and the array allocation throws.
@@ -708,10 +695,9 @@ internal partial class Module1
 			// The stream is rewound so handlers read the page from the start.
 			memoryStream.Seek(0L, SeekOrigin.Begin);
 		}
-		IntPtr intPtr = new IntPtr(*(int*)((byte*)ptr + 1004));
-		GCHandle gCHandle = GCHandle.FromIntPtr(intPtr);
+		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)pObj + 1004)));
 		// The stream is handed to the handler and is not disposed here.
-		return ((XfoDotNetCtl.XfoObj)gCHandle.Target).raise_OnRenderPage(pageNo, memoryStream, pageWidth, pageHeight);
+		return ((XfoDotNetCtl.XfoObj)handle.Target).raise_OnRenderPage(pageNo, memoryStream, pageWidth, pageHeight);
 	}
 
 	[SpecialName]
@@ -719,11 +705,11 @@ internal partial class Module1
 	{
 		// The copy shares the pointer, and AddReference is called only when it is non-null. The
 		// other Copy*Ptr methods follow the same rule.
-		int num = *(int*)sp;
-		*(int*)target = num;
-		if (num != 0)
+		int address = *(int*)sp;
+		*(int*)target = address;
+		if (address != 0)
 		{
-			AddReference(num);
+			AddReference(address);
 		}
 		return target;
 	}
@@ -731,11 +717,11 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static AHCommonNS.AHPDFBufferPtr* CopyPdfBufferPtr(AHCommonNS.AHPDFBufferPtr* target, AHCommonNS.AHPDFBufferPtr* sp)
 	{
-		int num = *(int*)sp;
-		*(int*)target = num;
-		if (num != 0)
+		int address = *(int*)sp;
+		*(int*)target = address;
+		if (address != 0)
 		{
-			AddReference(num);
+			AddReference(address);
 		}
 		return target;
 	}
@@ -743,11 +729,11 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static AHCommonNS.AHPDFColorPtr* CopyPdfColorPtr(AHCommonNS.AHPDFColorPtr* target, AHCommonNS.AHPDFColorPtr* sp)
 	{
-		int num = *(int*)sp;
-		*(int*)target = num;
-		if (num != 0)
+		int address = *(int*)sp;
+		*(int*)target = address;
+		if (address != 0)
 		{
-			AddReference(num);
+			AddReference(address);
 		}
 		return target;
 	}
@@ -755,11 +741,11 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static AHCommonNS.AHPDFObjectPtr* CopyPdfObjectPtr(AHCommonNS.AHPDFObjectPtr* target, AHCommonNS.AHPDFObjectPtr* sp)
 	{
-		int num = *(int*)sp;
-		*(int*)target = num;
-		if (num != 0)
+		int address = *(int*)sp;
+		*(int*)target = address;
+		if (address != 0)
 		{
-			AddReference(num);
+			AddReference(address);
 		}
 		return target;
 	}
@@ -767,11 +753,11 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static AHCommonNS.AHPDFPtr* CopyPdfPtr(AHCommonNS.AHPDFPtr* target, AHCommonNS.AHPDFPtr* sp)
 	{
-		int num = *(int*)sp;
-		*(int*)target = num;
-		if (num != 0)
+		int address = *(int*)sp;
+		*(int*)target = address;
+		if (address != 0)
 		{
-			AddReference(num);
+			AddReference(address);
 		}
 		return target;
 	}
@@ -779,11 +765,11 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static AHCommonNS.AHRCObjectPtr* CopyRcObjectPtr(AHCommonNS.AHRCObjectPtr* target, AHCommonNS.AHRCObjectPtr* sp)
 	{
-		int num = *(int*)sp;
-		*(int*)target = num;
-		if (num != 0)
+		int address = *(int*)sp;
+		*(int*)target = address;
+		if (address != 0)
 		{
-			AddReference(num);
+			AddReference(address);
 		}
 		return target;
 	}
@@ -818,25 +804,20 @@ internal partial class Module1
 	internal unsafe static StreamHolder* AllocStreamHandle(StreamHolder* holder, Stream stream)
 	{
 		// The GCHandle keeps the stream alive until FreeStreamHandle runs.
-		IntPtr intPtr = (IntPtr)GCHandle.Alloc(stream);
-		*(int*)holder = intPtr.ToInt32();
+		*(int*)holder = ((IntPtr)GCHandle.Alloc(stream)).ToInt32();
 		return holder;
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static void FreeStreamHandle(StreamHolder* holder)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)holder);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		gCHandle.Free();
+		((GCHandle)new IntPtr(*(int*)holder)).Free();
 		*(int*)holder = 0;
 	}
 
 	internal unsafe static Stream GetStream(StreamHolder* holder)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)holder);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		return (Stream)gCHandle.Target;
+		return (Stream)((GCHandle)new IntPtr(*(int*)holder)).Target;
 	}
 
 	[SpecialName]
